@@ -480,7 +480,7 @@ namespace TaskLogger
                     }
                     try
                     {
-                        MailMessage msg = new MailMessage("tasklogger@sender.example", Properties.Settings.Default.EmailAddresses, "TaskLogger Report",
+                        using MailMessage msg = new MailMessage("tasklogger@sender.example", Properties.Settings.Default.EmailAddresses, "TaskLogger Report",
                             "Please find the weekly report from " + Environment.UserName + " attached.");
                         DateTime nowt = DateTime.Now;
                         // The window runs from midnight five days back to midnight tomorrow. On a
