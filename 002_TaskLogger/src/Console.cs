@@ -496,7 +496,10 @@ namespace TaskLogger
                         // the file name. A second send on the same day writes over the same file.
                         string rptPath = Path.GetTempPath() + "\\" + Environment.UserName + "_" + DateTime.Now.ToShortDateString().Replace('/', '-') + ".csv";
                         File.WriteAllText(rptPath, report);
-                        msg.Attachments.Add(new Attachment(rptPath, "text/plain"));
+                        // Mono's MailMessage.Dispose leaves its attachments open, so the attachment
+                        // is disposed too, and a failed try does not keep the file for the next one.
+                        using Attachment attachment = new Attachment(rptPath, "text/plain");
+                        msg.Attachments.Add(attachment);
                         SmtpClient client = new SmtpClient(Properties.Settings.Default.SMTPServer);
                         client.Send(msg);
                         // The flag is set only after Send returns. If anything throws, the next
