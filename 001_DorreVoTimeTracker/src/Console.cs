@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.IO;
+using TaskLogger;
 
 namespace DorreVo.TimeTracker
 {
@@ -233,6 +234,8 @@ namespace DorreVo.TimeTracker
 				// The stored value is truncated to whole seconds, e.g. 90.7 s elapsed is saved as
 				// 90.
 				time.Seconds = (long)stopWatch.Elapsed.TotalSeconds;
+				time.Start = DateTime.Now.Subtract(TimeSpan.FromSeconds(time.Seconds));
+				time.End = DateTime.Now;
 				DataManager.TimeTrackerData.Time.Rows.Add(time);
 				DataManager.SaveData();
 			}
@@ -399,7 +402,7 @@ namespace DorreVo.TimeTracker
 					return;
 				try
 				{
-					var mail = new System.Net.Mail.MailMessage(
+					using var mail = new System.Net.Mail.MailMessage(
 						"timetracker@vendor.example",
 						TimeTracker.Properties.Settings.Default.EmailAddresses,
 						"DorreVo TimeTracker Report",
@@ -414,7 +417,10 @@ namespace DorreVo.TimeTracker
 					// those characters are replaced with '-'.
 					var path = System.IO.Path.GetTempPath() + "\\" + System.Environment.UserName + "_" + DateTime.Now.ToShortDateString().Replace('/', '-') + ".csv";
 					System.IO.File.WriteAllText(path, report);
-					mail.Attachments.Add(new System.Net.Mail.Attachment(path, "text/plain"));
+					// Mono's MailMessage.Dispose leaves its attachments open, so the attachment is
+					// disposed too, and a failed try does not keep the file for the next one.
+					using var attachment = new System.Net.Mail.Attachment(path, "text/plain");
+					mail.Attachments.Add(attachment);
 
                     var client = new System.Net.Mail.SmtpClient(Properties.Settings.Default.SMTPServer);
                     client.Send(mail);

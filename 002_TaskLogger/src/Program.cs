@@ -43,7 +43,7 @@ namespace TaskLogger
             popUpTimer.Start();
         }
 
-        void ShowConsole(object sender, EventArgs e)
+        internal void ShowConsole(object sender, EventArgs e)
         {
             console.Show();
             console.Activate();
