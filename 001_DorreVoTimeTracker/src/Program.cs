@@ -22,7 +22,7 @@ namespace DorreVo.TimeTracker
             }
         }
 
-        internal readonly Console console;
+        readonly Console console;
         internal readonly NotifyIcon notifyIcon = new NotifyIcon();
         internal readonly Timer popUpTimer = new Timer();
 
