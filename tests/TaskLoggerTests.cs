@@ -157,12 +157,15 @@ namespace Tests
             using (var console = new Console())
             {
                 console.Show();
-                Gui.Type(console, "textInterval", "45", "textDuration");
+                // One digit in the "00" mask: under Mono the box's text holds the prompt, "5_".
+                Gui.Type(console, "textInterval", "5", "textDuration");
             }
             Settings.Default.PopUpInterval = "99";
-            using (new Console())
+            using (var console = new Console())
+            using (var program = new Program(console))
             {
-                Assert.Equal("45", Settings.Default.PopUpInterval);
+                Assert.Equal("5", Settings.Default.PopUpInterval);
+                Assert.Equal(5 * 60000, program.popUpTimer.Interval);
                 // The boxes that were not touched keep their defaults.
                 Assert.Equal(new[] { "08:00", "17:00", "10" }, new[] { Settings.Default.DayStart, Settings.Default.DayEnd, Settings.Default.PopUpDuration });
             }

@@ -384,8 +384,9 @@ namespace DorreVo.TimeTracker
 
 		private void textbox_Validated(object sender, EventArgs e)
 		{
-			// Settings are written to disk each time a settings box validates. The bindings have
-			// already pushed the new text into Settings.Default.
+			// Settings are written to disk each time a settings box validates. The binding writes
+			// the box's text again first: under Mono it pushed the text with the mask's prompt in it.
+			((Control)sender).DataBindings["Text"].WriteValue();
 			TimeTracker.Properties.Settings.Default.Save();
 		}
 

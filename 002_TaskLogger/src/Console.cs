@@ -454,6 +454,7 @@ namespace TaskLogger
         /// </summary>
         private void textbox_Validated(object sender, EventArgs e)
         {
+            ((Control)sender).DataBindings["Text"].WriteValue();
             Properties.Settings.Default.Save();
         }
         private bool reportSentThisWeek = false;
