@@ -90,6 +90,16 @@ namespace Tests
                 console.StopTiming();
             }
             Assert.Equal(counts, new[] { data.Project.Count, data.Task.Count, data.Assigner.Count });
+            // A typed name that Windows leaves unselected makes a task row that is not added but
+            // still takes an Id, so a new task's Id is past its row's position.
+            data.Task.NewTaskRow();
+            using (var console = new Console())
+            {
+                console.Show();
+                Gui.StartTiming(console, "Capture project 2", "Capture task 2", "Capture assigner");
+                Assert.Equal("Capture project 2", Gui.Find<ComboBox>(console, "comboBoxProject").SelectedItem.ToString());
+                console.StopTiming();
+            }
             // A typed name that is not selected finds its item through ListItem.Equals.
             var box = new ComboBox();
             box.Items.Add(new ListItem("Capture task", task.Id));

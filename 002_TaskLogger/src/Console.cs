@@ -59,9 +59,9 @@ namespace TaskLogger
             int cat = -1;
             if (selectedTask >= 0)
             {
-                p = (int)DataManager.TimeTrackerData.Task[selectedTask].ProjectRow["Id"];
-                asg = (int)DataManager.TimeTrackerData.Task[selectedTask].AssignerRow["Id"];
-                TimeTrackerData.CategoryRow categoryRow = DataManager.TimeTrackerData.Task[selectedTask].CategoryRow;
+                p = (int)DataManager.TimeTrackerData.Task.FindById(selectedTask).ProjectRow["Id"];
+                asg = (int)DataManager.TimeTrackerData.Task.FindById(selectedTask).AssignerRow["Id"];
+                TimeTrackerData.CategoryRow categoryRow = DataManager.TimeTrackerData.Task.FindById(selectedTask).CategoryRow;
                 if (categoryRow != null)
                 {
                     cat = (int)categoryRow["Id"];
