@@ -24,6 +24,9 @@ namespace Tests
                 Assert.Equal("DorreVo TimeTracker: DorreVo task", program.notifyIcon.Text);
                 Thread.Sleep(1100);
                 program.ShowConsole(null, EventArgs.Empty);
+                // Stop Timing is clicked straight from a box: the box's validation must not stop
+                // the timing first and leave the click to start it again.
+                Gui.Type(console, "comboBoxTask", "DorreVo task", "buttonStartStop");
                 Gui.Find<Button>(console, "buttonStartStop").PerformClick();
                 Assert.False(console.BusyTiming);
             }

@@ -136,6 +136,15 @@ namespace Tests
                 Gui.Type(console, "comboBoxTask", "Stop task", "comboBoxAssigner");
                 Assert.False(console.BusyTiming);
                 Assert.NotSame(time, LastTime());
+
+                // A click on Stop Timing straight from a box stops the timing, and does not start
+                // it again.
+                Gui.Type(console, "comboBoxAssigner", "Stop assigner", "buttonStartStop");
+                Gui.Find<Button>(console, "buttonStartStop").PerformClick();
+                program.ShowConsole(null, EventArgs.Empty);
+                Gui.Type(console, "comboBoxTask", "Stop task", "buttonStartStop");
+                Gui.Find<Button>(console, "buttonStartStop").PerformClick();
+                Assert.False(console.BusyTiming);
             }
         }
 

@@ -328,6 +328,9 @@ namespace DorreVo.TimeTracker
 			// This overwrites startDisabled from the validity flags on every call, so DisableStart
 			// and EnableStart only take effect through this recalculation.
 			startDisabled = !TaskSelectionIsValid;
+			// While timing, a click on Stop Timing does not validate the box that was left, so the
+			// box's validation cannot stop the timing first and leave the click to start it again.
+			buttonStartStop.CausesValidation = !busyTiming;
 
 			if (!busyTiming)
 			{

@@ -395,6 +395,9 @@ namespace TaskLogger
             // startDisabled is always worked out again here from the valid flags, so the values
             // set by DisableStart and EnableStart do not last past this call.
             startDisabled = !TaskSelectionIsValid;
+            // While timing, a click on Stop Timing does not validate the box that was left, so the
+            // box's validation cannot stop the timing first and leave the click to start it again.
+            buttonStartStop.CausesValidation = !busyTiming;
             if (!busyTiming)
             {
                 if (startDisabled)
