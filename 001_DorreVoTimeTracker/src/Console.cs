@@ -381,7 +381,7 @@ namespace DorreVo.TimeTracker
 
 		private void buttonReports_Click(object sender, EventArgs e)
 		{
-			var report = new ReportingForm();
+			using var report = new ReportingForm();
 			report.ShowDialog();
 		}
 
@@ -398,8 +398,8 @@ namespace DorreVo.TimeTracker
 		private void timerLong_Tick(object sender, EventArgs e)
 		{
 			// timerLong ticks every 60000 ms. Any non-Friday tick clears the flag, so at most one
-			// successful send happens per Friday. A failure leaves the flag false, so the next
-			// tick tries again.
+			// successful send happens per Friday. A failure leaves the flag false, so the first
+			// tick after its message box is closed tries again.
 			if (DateTime.Now.DayOfWeek == DayOfWeek.Friday)
 			{
 				if (reportSentThisWeek)
@@ -426,14 +426,16 @@ namespace DorreVo.TimeTracker
 					using var attachment = new System.Net.Mail.Attachment(path, "text/plain");
 					mail.Attachments.Add(attachment);
 
-                    var client = new System.Net.Mail.SmtpClient(Properties.Settings.Default.SMTPServer);
+                    using var client = new System.Net.Mail.SmtpClient(Properties.Settings.Default.SMTPServer);
                     client.Send(mail);
                     reportSentThisWeek = true;
 				}
 				catch (Exception ex)
 				{
+					timerLong.Stop();
 					MessageBox.Show(string.Format("Failed to send weekly report! {0}", ex.Message), "DorreVo TimeTracker",
 						MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+					timerLong.Start();
 				}
 			}
 			else

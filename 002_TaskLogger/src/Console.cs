@@ -446,7 +446,7 @@ namespace TaskLogger
 
         private void buttonReports_Click(object sender, EventArgs e)
         {
-            ReportingForm reporter = new ReportingForm();
+            using ReportingForm reporter = new ReportingForm();
             reporter.ShowDialog();
         }
 
@@ -504,17 +504,19 @@ namespace TaskLogger
                         // is disposed too, and a failed try does not keep the file for the next one.
                         using Attachment attachment = new Attachment(rptPath, "text/plain");
                         msg.Attachments.Add(attachment);
-                        SmtpClient client = new SmtpClient(Properties.Settings.Default.SMTPServer);
+                        using SmtpClient client = new SmtpClient(Properties.Settings.Default.SMTPServer);
                         client.Send(msg);
-                        // The flag is set only after Send returns. If anything throws, the next
-                        // tick tries again, so a failure shows its message box about once a minute
-                        // until a send works.
+                        // The flag is set only after Send returns. If anything throws, the timer
+                        // waits while the message box is open, and the tick a minute after it is
+                        // closed tries again, until a send works.
                         reportSentThisWeek = true;
                     }
                     catch (Exception x)
                     {
+                        timerLong.Stop();
                         MessageBox.Show(String.Format("Failed to send weekly report! {0}", x.Message), "TaskLogger",
                             MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        timerLong.Start();
                     }
                         
                 }
