@@ -38,6 +38,9 @@ namespace DorreVo.TimeTracker
         protected override void OnControlRemoved(ControlEventArgs e)
         {
             base.OnControlRemoved(e);
+            e.Control.ClientSizeChanged -= new EventHandler(c_ClientSizeChanged);
+            e.Control.LocationChanged -= new EventHandler(c_LocationChanged);
+            e.Control.VisibleChanged -= new EventHandler(c_VisibleChanged);
 
             this.RefreshRegion();
         }
@@ -48,7 +51,7 @@ namespace DorreVo.TimeTracker
             // The designer skips this, so the panel stays fully shown while editing.
             if (!this.DesignMode)
             {
-                GraphicsPath p = new GraphicsPath();
+                using GraphicsPath p = new GraphicsPath();
                 foreach (Control c in Controls)
                 {
                     // Removing before adding keeps exactly one handler per event on each child,
@@ -62,11 +65,10 @@ namespace DorreVo.TimeTracker
 
                     if (c.Visible)
                     {
-                        // The rectangle uses client size from the child's outer corner, so a child
-                        // at (10,20) with a 100x30 client area and a border is trimmed at its
-                        // right and bottom edges.
+                        // The rectangle is the child's whole size from its outer corner, border
+                        // included.
                         Rectangle area = new Rectangle(
-                            c.Left, c.Top, c.ClientSize.Width, c.ClientSize.Height);
+                            c.Left, c.Top, c.Width, c.Height);
                         p.AddRectangle(area);
                     }
                 }
