@@ -469,14 +469,12 @@ namespace TaskLogger
         /// </summary>
         private void timerLong_Tick(object sender, EventArgs e)
         {
-            DateTime dtnow = DateTime.Now;
-            if (dtnow.DayOfWeek == DayOfWeek.Friday)
+            if (DateTime.Now.DayOfWeek == DayOfWeek.Friday)
             {
-                DateTime now = DateTime.Now;
                 // DayEnd is held as the "00:00" masked text and parsed here on every Friday tick.
                 // A value that TimeSpan.Parse cannot read throws out of this handler, because the
                 // parse sits outside the try.
-                if (now.TimeOfDay > TimeSpan.Parse(Properties.Settings.Default.DayEnd))
+                if (DateTime.Now.TimeOfDay > TimeSpan.Parse(Properties.Settings.Default.DayEnd))
                 {
                     if (reportSentThisWeek)
                     {
@@ -486,15 +484,11 @@ namespace TaskLogger
                     {
                         using MailMessage msg = new MailMessage("tasklogger@sender.example", Properties.Settings.Default.EmailAddresses, "TaskLogger Report",
                             "Please find the weekly report from " + Environment.UserName + " attached.");
-                        DateTime nowt = DateTime.Now;
                         // The window runs from midnight five days back to midnight tomorrow. On a
                         // Friday that is Sunday 00:00 up to Saturday 00:00, so all of Friday is
                         // included.
-                        DateTime fiveDaysAgo = nowt.AddDays(-5);
-                        DateTime fromTime = fiveDaysAgo.Date;
-                        DateTime ntowt = DateTime.Now;
-                        DateTime tomaorw = ntowt.AddDays(1);
-                        DateTime toTime = tomaorw.Date;
+                        DateTime fromTime = DateTime.Now.AddDays(-5).Date;
+                        DateTime toTime = DateTime.Now.AddDays(1).Date;
                         string report = ReportingForm.GenerateReport(fromTime, toTime).ToString();
                         // Slashes in the short date are replaced so the date cannot add folders to
                         // the file name. A second send on the same day writes over the same file.
