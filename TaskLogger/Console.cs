@@ -50,21 +50,21 @@ namespace TaskLogger
 
         /// <summary>
         /// The lists are rebuilt from the DataSet, and the items belonging to the current task are
-        /// selected again. A task with no category leaves the category list unselected (cat stays
-        /// -1).
+        /// selected again. A task with no category leaves the category list unselected (categoryId
+        /// stays -1).
         /// </summary>
         public void RefreshComboLists(){
-            int p = -1;
-            int asg = -1;
-            int cat = -1;
+            int projectId = -1;
+            int assignerId = -1;
+            int categoryId = -1;
             if (selectedTask >= 0)
             {
-                p = (int)DataManager.TimeTrackerData.Task.FindById(selectedTask).ProjectRow["Id"];
-                asg = (int)DataManager.TimeTrackerData.Task.FindById(selectedTask).AssignerRow["Id"];
+                projectId = (int)DataManager.TimeTrackerData.Task.FindById(selectedTask).ProjectRow["Id"];
+                assignerId = (int)DataManager.TimeTrackerData.Task.FindById(selectedTask).AssignerRow["Id"];
                 TimeTrackerData.CategoryRow categoryRow = DataManager.TimeTrackerData.Task.FindById(selectedTask).CategoryRow;
                 if (categoryRow != null)
                 {
-                    cat = (int)categoryRow["Id"];
+                    categoryId = (int)categoryRow["Id"];
                 }
             }
 
@@ -72,7 +72,7 @@ namespace TaskLogger
             foreach (DataRow dr in DataManager.TimeTrackerData.Project.Rows)
             {
                 int itemIndex = comboBoxProject.Items.Add(new ListItem(dr["Name"].ToString(), (int)dr["Id"]));
-                if ((int)dr["Id"] == p)
+                if ((int)dr["Id"] == projectId)
                 {
                     comboBoxProject.SelectedIndex = itemIndex;
                 }
@@ -94,7 +94,7 @@ namespace TaskLogger
             foreach (DataRow dr in DataManager.TimeTrackerData.Assigner.Rows)
             {
                 int itemIndex = comboBoxAssigner.Items.Add(new ListItem(dr["Name"].ToString(), (int)dr["Id"]));
-                if ((int)dr["Id"] == asg)
+                if ((int)dr["Id"] == assignerId)
                 {
                     comboBoxAssigner.SelectedIndex = itemIndex;
                 }
@@ -104,7 +104,7 @@ namespace TaskLogger
             foreach (DataRow dr in DataManager.TimeTrackerData.Category.Rows)
             {
                 int itemIndex = comboBoxCategory.Items.Add(new ListItem(dr["Name"].ToString(), (int)dr["Id"]));
-                if ((int)dr["Id"] == cat)
+                if ((int)dr["Id"] == categoryId)
                 {
                     comboBoxCategory.SelectedIndex = itemIndex;
                 }
@@ -115,58 +115,58 @@ namespace TaskLogger
         /// <summary>
         /// This turns each combo box into an Id. If nothing is selected, the typed text is matched
         /// against the list items, and a new row is added when there is no match. New rows take
-        /// their Id when they are added to the table, so p, c, asg and the task Id are read only
-        /// after Rows.Add.
+        /// their Id when they are added to the table, so projectId, categoryId, assignerId and the
+        /// task Id are read only after Rows.Add.
         /// </summary>
         public void CommitTaskSelection()
         {
-            int p = 0;
-            int c = 0;
-            int asg = 0;
+            int projectId = 0;
+            int categoryId = 0;
+            int assignerId = 0;
             if (comboBoxProject.SelectedItem == null){
-                TimeTrackerData.ProjectRow np = DataManager.TimeTrackerData.Project.NewProjectRow();
+                TimeTrackerData.ProjectRow project = DataManager.TimeTrackerData.Project.NewProjectRow();
                 
-                np.Name = comboBoxProject.Text;
-                int index = comboBoxProject.Items.IndexOf(np.Name);
+                project.Name = comboBoxProject.Text;
+                int index = comboBoxProject.Items.IndexOf(project.Name);
                 if (index >= 0)
                 {
                     ListItem li = (ListItem)comboBoxProject.Items[index];
-                    p = li.Id;
+                    projectId = li.Id;
                 }
                 else
                 {
-                    DataManager.TimeTrackerData.Project.Rows.Add(np);
-                    p = np.Id;
+                    DataManager.TimeTrackerData.Project.Rows.Add(project);
+                    projectId = project.Id;
                 }
                 
             }else {
                 
-                p = ((ListItem)comboBoxProject.SelectedItem).Id;
+                projectId = ((ListItem)comboBoxProject.SelectedItem).Id;
             }
 
             if (comboBoxCategory.SelectedItem == null)
             {
-                // An empty category gives c = -1, which later becomes a null Category on a new
-                // task.
+                // An empty category gives categoryId = -1, which later becomes a null Category on a
+                // new task.
                 if (comboBoxCategory.Text == "")
                 {
-                    c = -1;
+                    categoryId = -1;
                 }
                 else
                 {
-                    TimeTrackerData.CategoryRow ct = DataManager.TimeTrackerData.Category.NewCategoryRow();
+                    TimeTrackerData.CategoryRow category = DataManager.TimeTrackerData.Category.NewCategoryRow();
 
-                    ct.Name = comboBoxCategory.Text;
-                    int index = comboBoxCategory.Items.IndexOf(ct.Name);
+                    category.Name = comboBoxCategory.Text;
+                    int index = comboBoxCategory.Items.IndexOf(category.Name);
                     if (index >= 0)
                     {
                         ListItem li = (ListItem)comboBoxCategory.Items[index];
-                        c = li.Id;
+                        categoryId = li.Id;
                     }
                     else
                     {
-                        DataManager.TimeTrackerData.Category.Rows.Add(ct);
-                        c = ct.Id;
+                        DataManager.TimeTrackerData.Category.Rows.Add(category);
+                        categoryId = category.Id;
                     }
                 }
 
@@ -174,38 +174,38 @@ namespace TaskLogger
             else
             {
 
-                c = ((ListItem)comboBoxCategory.SelectedItem).Id;
+                categoryId = ((ListItem)comboBoxCategory.SelectedItem).Id;
             }
 
             if (comboBoxAssigner.SelectedItem == null)
             {
-                TimeTrackerData.AssignerRow na = DataManager.TimeTrackerData.Assigner.NewAssignerRow();
+                TimeTrackerData.AssignerRow assigner = DataManager.TimeTrackerData.Assigner.NewAssignerRow();
 
-                na.Name = comboBoxAssigner.Text;
-                int index = comboBoxAssigner.Items.IndexOf(na.Name);
+                assigner.Name = comboBoxAssigner.Text;
+                int index = comboBoxAssigner.Items.IndexOf(assigner.Name);
                 if (index >= 0)
                 {
                     ListItem li = (ListItem)comboBoxAssigner.Items[index];
-                    asg = li.Id;
+                    assignerId = li.Id;
                 }
                 else
                 {
-                    DataManager.TimeTrackerData.Assigner.Rows.Add(na);
-                    asg = na.Id;
+                    DataManager.TimeTrackerData.Assigner.Rows.Add(assigner);
+                    assignerId = assigner.Id;
                 }
             }
             else
             {
-                asg = ((ListItem)comboBoxAssigner.SelectedItem).Id;
+                assignerId = ((ListItem)comboBoxAssigner.SelectedItem).Id;
             }
 
             if (comboBoxTask.SelectedItem == null){
-                TimeTrackerData.TaskRow td = DataManager.TimeTrackerData.Task.NewTaskRow();
-                td.Name = comboBoxTask.Text;
+                TimeTrackerData.TaskRow task = DataManager.TimeTrackerData.Task.NewTaskRow();
+                task.Name = comboBoxTask.Text;
 
                 // When a typed task name matches an existing item, that task is reused and the
                 // project, category and assigner just chosen are not applied to it.
-                int index = comboBoxTask.Items.IndexOf(td.Name);
+                int index = comboBoxTask.Items.IndexOf(task.Name);
                 if (index >= 0)
                 {
                     ListItem li = (ListItem)comboBoxTask.Items[index];
@@ -213,18 +213,18 @@ namespace TaskLogger
                 }
                 else
                 {
-                    td.AssignedBy = asg;
-                    td.Project = p;
-                    if (c >= 0)
+                    task.AssignedBy = assignerId;
+                    task.Project = projectId;
+                    if (categoryId >= 0)
                     {
-                        td.Category = c;
+                        task.Category = categoryId;
                     }
                     else
                     {
-                        td.SetCategoryNull();
+                        task.SetCategoryNull();
                     }
-                    DataManager.TimeTrackerData.Task.Rows.Add(td);
-                    selectedTask = td.Id;
+                    DataManager.TimeTrackerData.Task.Rows.Add(task);
+                    selectedTask = task.Id;
                 }
             }else {
                 
